@@ -1,0 +1,21 @@
+using System;
+using System.Linq;
+using UIKit;
+
+namespace BootReceiverTest.iOS
+{
+    /// <summary>
+    /// Holds only the process entry point; the delegate name must match the Register attribute on
+    /// AppDelegate.
+    /// </summary>
+    public class Application
+    {
+        // This is the main entry point of the application.
+        static void Main(string[] args)
+        {
+            // if you want to use a different Application Delegate class from "AppDelegate"
+            // you can specify it here.
+            UIApplication.Main(args, null, "AppDelegate");
+        }
+    }
+}
