@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace BootReceiverTest
+{
+    public class App : Application
+    {
+        public App() => MainPage = new ContentPage();
+    }
+}
