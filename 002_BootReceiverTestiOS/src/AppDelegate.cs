@@ -15,6 +15,7 @@ namespace BootReceiverTest.iOS
 		{
 			Forms.Init();
 			LoadApplication(new App());
+			new NotificationService().Regist();
 			// Asks for the shortest fetch interval the system allows; without this call the system
 			// does not call PerformFetch.
 			UIApplication.SharedApplication.SetMinimumBackgroundFetchInterval(UIApplication.BackgroundFetchIntervalMinimum);
