@@ -39,8 +39,7 @@ namespace BootReceiverTest.iOS
 						// thread.
 						InvokeOnMainThread(() =>
 						{
-							var _note = new NotificationService();
-							_note.On(test + "Title", test + "Body time" + UIApplication.SharedApplication.BackgroundTimeRemaining);
+							new NotificationService().On(test + "Title", test + "Body time" + UIApplication.SharedApplication.BackgroundTimeRemaining);
 						});
 						System.Threading.Thread.Sleep(60000);
 						i++;
